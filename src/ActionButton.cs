@@ -37,7 +37,7 @@ internal sealed class ActionButton : MonoBehaviour, IObjectRegistrar
         this.isPressed = true;
         this.audioSource.clip = this.playClip;
         this.audioSource.Play();
-        AudioHelper.hd(this.clickSound, 1f, this.outputGroup, false);
+        AudioHelper.PlayClipAtPoint(this.clickSound, 1f, this.outputGroup, false);
         this.SetColor(this.pressedColor);
         IFlushable[] array = this.flushables;
         for (int i = 0; i < array.Length; i++)

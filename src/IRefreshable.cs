@@ -1,0 +1,7 @@
+/// <summary>
+/// A part that Health refreshes on the dying object.
+/// </summary>
+public interface IRefreshable
+{
+	void Refresh();
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Told by Health of each hit, with its strength, and of the death, which it answers with the delay
+/// before the object is destroyed.
+/// </summary>
+public interface ISurfaceProbe
+{
+	void Sample(Vector3 attackDirection, out float destroyDelay);
+	void Sample(Vector3 attackDirection, float shotStrength);
+}

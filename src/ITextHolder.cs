@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds a text.
+/// </summary>
+public interface ITextHolder
+{
+	string Text { get; set; }
+}
