@@ -94,8 +94,7 @@ class Health : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Sets hp to the cap, which is above maxHealth. Heal clamps to maxHealth, so healing afterward
-	/// lowers it.
+	/// Sets hp to the cap, which is above maxHealth. Heal never lowers it.
 	/// </summary>
 	public void Overheal()
 	{
@@ -113,7 +112,7 @@ class Health : MonoBehaviour
 		SetHealth(CurrentHealth() + amountToHeal);
 		if (CurrentHealth() > maxHealth)
 		{
-			SetHealth(maxHealth);
+			SetHealth(Mathf.Max(maxHealth, CurrentHealth() - amountToHeal));
 		}
 	}
 	#endregion
