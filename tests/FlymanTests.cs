@@ -6,10 +6,14 @@ using Xunit;
 /// </summary>
 public class FlymanTests : SceneTest
 {
-	FlymanAI Flyman(Vector3 position)
+	/// <summary>
+	/// The level with the player at the origin, and a flyman 20 units away from it.
+	/// </summary>
+	FlymanAI Flyman()
 	{
+		StartLevel(Vector3.zero);
 		GameObject flyman = new GameObject("Flyman");
-		flyman.transform.position = position;
+		flyman.transform.position = new Vector3(0, 0, 20);
 		flyman.AddComponent<AudioSource>();
 		Animation anim = flyman.AddComponent<Animation>();
 		foreach (string cycle in new[] { "Idle", "Hunt", "Attack" })
@@ -41,11 +45,10 @@ public class FlymanTests : SceneTest
 	[Fact]
 	public void IdlesThenHuntsAndAttacksOncePerAttackButNotThroughAWall()
 	{
-		StartLevel(Vector3.zero);
+		FlymanAI ai = Flyman();
 		GameObject wall = new GameObject("Wall");
 		wall.transform.position = new Vector3(0, 0, 2);
 		wall.AddComponent<SphereCollider>().radius = 1;
-		FlymanAI ai = Flyman(new Vector3(0, 0, 20));
 		Animation anim = ai.GetComponent<Animation>();
 		Health health = Player().GetComponent<Health>();
 		Run(0.5f);
@@ -70,8 +73,7 @@ public class FlymanTests : SceneTest
 	[Fact]
 	public void AHitStaggersItAndDeathLeavesRemains()
 	{
-		StartLevel(Vector3.zero);
-		FlymanAI ai = Flyman(new Vector3(0, 0, 20));
+		FlymanAI ai = Flyman();
 		NavMeshAgent agent = ai.GetComponent<NavMeshAgent>();
 		Health health = ai.GetComponent<Health>();
 		Rigidbody bone = ai.GetComponentsInChildren<Rigidbody>()[0];
@@ -99,8 +101,7 @@ public class FlymanTests : SceneTest
 	[Fact]
 	public void CancelApplyBeginNoPlayerAndPauseStopAndStartIt()
 	{
-		StartLevel(Vector3.zero);
-		FlymanAI ai = Flyman(new Vector3(0, 0, 20));
+		FlymanAI ai = Flyman();
 		Animation anim = ai.GetComponent<Animation>();
 		NavMeshAgent agent = ai.GetComponent<NavMeshAgent>();
 		ai.Commit();
