@@ -120,7 +120,8 @@ class FlymanAI : MonoBehaviour, IDecalEditor, ISurfaceProbe, ITextHolder
 			case FlymanState.IDLE:
 				agent.Stop();
 				PlayForcedAnimation("Idle", 0.5f);
-				chasePlayer.SetEnabled(true);
+				idlePlayer.SetEnabled(true);
+				chasePlayer.SetEnabled(false);
 				break;
 			case FlymanState.HUNTING:
 				agent.Resume();
