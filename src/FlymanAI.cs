@@ -306,11 +306,12 @@ class FlymanAI : MonoBehaviour, IDecalEditor, ISurfaceProbe, ITextHolder
 	}
 	
 	/// <summary>
-	/// Called on every hit that does not kill. It staggers, then goes back to HUNTING.
+	/// Called on every hit that does not kill. It ends a pending attack, staggers, then goes back to HUNTING.
 	/// </summary>
 	public void Sample(Vector3 attackDirection, float shotStrength)
 	{
 		SwitchState(FlymanState.FLEEING);
+		StopAllCoroutines();
 		hitEffect.DoWhenUnactivated(() => {});
 		StartCoroutine(DisableEffectAndContinueState());
 	}

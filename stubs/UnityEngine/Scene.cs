@@ -187,6 +187,11 @@ namespace UnityEngine
 		{
 			Host.Resume(this, routine);
 		}
+
+		public void StopAllCoroutines()
+		{
+			Host.StopCoroutines(this);
+		}
 	}
 
 	public sealed class Transform : Component
@@ -323,6 +328,7 @@ namespace UnityEngine
 			public float repeat;
 			public int frame;
 			public Action action;
+			public bool coroutine;
 		}
 
 		/// <summary>An object that is not live: no messages, not found, only copied by Instantiate.</summary>
@@ -385,7 +391,7 @@ namespace UnityEngine
 				{
 					timers.Remove(timer);
 				}
-				else if (timer.frame < frame && timer.due <= Time.time)
+				else if (timer.frame < frame && timer.due <= Time.time && timers.Contains(timer))
 				{
 					if (timer.repeat > 0)
 					{
@@ -488,9 +494,9 @@ namespace UnityEngine
 			gameObject.transform.parent = null;
 		}
 
-		internal static void Schedule(Object owner, float delay, float repeat, Action action)
+		internal static void Schedule(Object owner, float delay, float repeat, Action action, bool coroutine = false)
 		{
-			timers.Add(new Timer { owner = owner, due = Time.time + delay, repeat = repeat, frame = frame, action = action });
+			timers.Add(new Timer { owner = owner, due = Time.time + delay, repeat = repeat, frame = frame, action = action, coroutine = coroutine });
 		}
 
 		internal static void Invoke(MonoBehaviour owner, string methodName, float delay, float repeat)
@@ -509,8 +515,13 @@ namespace UnityEngine
 			if (routine.MoveNext())
 			{
 				WaitForSeconds wait = routine.Current as WaitForSeconds;
-				Schedule(owner, wait == null ? 0 : wait.seconds, 0, () => Resume(owner, routine));
+				Schedule(owner, wait == null ? 0 : wait.seconds, 0, () => Resume(owner, routine), true);
 			}
+		}
+
+		internal static void StopCoroutines(MonoBehaviour owner)
+		{
+			timers.RemoveAll(timer => timer.owner == owner && timer.coroutine);
 		}
 
 		/// <summary>Calls the named message if the target has it, private or public.</summary>
