@@ -32,9 +32,9 @@ internal sealed class BurstShooter : MonoBehaviour
     private void ShootOne()
     {
         GameObject projectile = (GameObject)Object.Instantiate(this.projectilePrefab, this.muzzle.position, this.muzzle.rotation);
-        WeaponProjectile component = projectile.GetComponent<WeaponProjectile>();
+        WeaponProjectile weaponProjectile = projectile.GetComponent<WeaponProjectile>();
         // Direction comes from aimReference's forward, not from the muzzle rotation.
-        component.ads(this.aimReference.transform.forward, 80f, 1000f, 20, null);
+        weaponProjectile.Launch(this.aimReference.transform.forward, 80f, 1000f, 20, null);
         this.anim.Play(StringLookup.cv(-2137415162));
         // Decrements before the test, so starting at 3 gives exactly three shots.
         if (--this.shotsRemaining > 0)

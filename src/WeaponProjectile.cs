@@ -17,7 +17,7 @@ public class WeaponProjectile : MonoBehaviour
 	/// <summary>
 	/// Sets the projectile flying.
 	/// </summary>
-	public void ads(Vector3 direction, float speed, float maxDistance, int damage, Vector3? killedSelfPosition)
+	public void Launch(Vector3 direction, float speed, float maxDistance, int damage, Vector3? killedSelfPosition)
 	{
 		this.direction = direction;
 		this.speed = speed;
