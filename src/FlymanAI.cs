@@ -8,7 +8,7 @@ using System.Linq;
 /// <summary>
 /// AI used by the flying enemies.
 /// </summary>
-class FlymanAI : MonoBehaviour, IDecalEditor, ISurfaceProbe, ITextHolder
+class FlymanAI : MonoBehaviour, IDecalEditor, IDamageHandler, ITextHolder
 {
 	#region Inspector variables
 	public Material material;
@@ -286,7 +286,7 @@ class FlymanAI : MonoBehaviour, IDecalEditor, ISurfaceProbe, ITextHolder
 	/// Death handler called by Health. A destroyDelay of 0 makes Health destroy this object at
 	/// once.
 	/// </summary>
-	public void Sample (Vector3 attackDirection, out float destroyDelay)
+	public void OnDeath (Vector3 attackDirection, out float destroyDelay)
 	{
 		EffectSpawner.Spawn(spawnEffectA, transform.position, transform.rotation);
 		EffectSpawner.Spawn(spawnEffectB, transform.position, transform.rotation);
@@ -308,7 +308,7 @@ class FlymanAI : MonoBehaviour, IDecalEditor, ISurfaceProbe, ITextHolder
 	/// <summary>
 	/// Called on every hit that does not kill. It ends a pending attack, staggers, then goes back to HUNTING.
 	/// </summary>
-	public void Sample(Vector3 attackDirection, float shotStrength)
+	public void OnHit(Vector3 attackDirection, float shotStrength)
 	{
 		SwitchState(FlymanState.FLEEING);
 		StopAllCoroutines();

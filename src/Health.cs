@@ -76,10 +76,10 @@ class Health : MonoBehaviour
 		{
 			characterControl.Knockback(forceDirection);
 		}
-		if (surfaceProbe != null)
+		if (damageHandler != null)
 		{
 			// Passes strength as a fraction. Example: max 100, damage 20 gives 0.2.
-			surfaceProbe.Sample(forceDirection.normalized, maxHealth / 100f * percentageDamageTaken / 100f);
+			damageHandler.OnHit(forceDirection.normalized, maxHealth / 100f * percentageDamageTaken / 100f);
 		}
 		SetHealth(CurrentHealth() - percentageDamageTaken);
 		if (CurrentHealth() <= 0)
@@ -121,7 +121,7 @@ class Health : MonoBehaviour
 	{
 		characterControl = GetComponent<CharacterControl>();
 		animControl = GetComponent<AnimationControl>();
-		surfaceProbe = GetComponent<ISurfaceProbe>();
+		damageHandler = GetComponent<IDamageHandler>();
 	}
 	
 	// Update is called once per frame
@@ -167,7 +167,7 @@ class Health : MonoBehaviour
 	#endregion
 	#region Private variables
 	Func<Quaternion> rotationFunc;
-	ISurfaceProbe surfaceProbe;
+	IDamageHandler damageHandler;
 	CharacterControl characterControl;
 	AnimationControl animControl;
 	Vector3? killedSelfPosition = null;
@@ -177,8 +177,8 @@ class Health : MonoBehaviour
 	private void Die(Vector3 attackDirection, Vector3? killedSelfPosition)
 	{
 		float destroyDelay = 0.0f;
-		if (surfaceProbe != null) {
-			surfaceProbe.Sample(attackDirection, out destroyDelay);
+		if (damageHandler != null) {
+			damageHandler.OnDeath(attackDirection, out destroyDelay);
 		}
 		foreach (IRefreshable refreshable in GetComponents<IRefreshable>())
 		{

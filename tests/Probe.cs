@@ -3,19 +3,19 @@ using UnityEngine;
 /// <summary>
 /// A hit and death handler on a damaged object that keeps what Health hands it.
 /// </summary>
-public class Probe : MonoBehaviour, ISurfaceProbe, IRefreshable
+public class Probe : MonoBehaviour, IDamageHandler, IRefreshable
 {
 	public float destroyDelay;
 	public float strength;
 	public int hits;
 	public bool refreshed;
 
-	public void Sample(Vector3 attackDirection, out float destroyDelay)
+	public void OnDeath(Vector3 attackDirection, out float destroyDelay)
 	{
 		destroyDelay = this.destroyDelay;
 	}
 
-	public void Sample(Vector3 attackDirection, float shotStrength)
+	public void OnHit(Vector3 attackDirection, float shotStrength)
 	{
 		strength = shotStrength;
 		hits++;

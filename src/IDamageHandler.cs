@@ -4,8 +4,8 @@ using UnityEngine;
 /// Told by Health of each hit, with its strength, and of the death, which it answers with the delay
 /// before the object is destroyed.
 /// </summary>
-public interface ISurfaceProbe
+public interface IDamageHandler
 {
-	void Sample(Vector3 attackDirection, out float destroyDelay);
-	void Sample(Vector3 attackDirection, float shotStrength);
+	void OnDeath(Vector3 attackDirection, out float destroyDelay);
+	void OnHit(Vector3 attackDirection, float shotStrength);
 }
