@@ -8,7 +8,7 @@ using System.Linq;
 /// <summary>
 /// AI used by the flying enemies.
 /// </summary>
-class FlymanAI : MonoBehaviour, IDecalEditor, IDamageHandler, ITextHolder
+class FlymanAI : MonoBehaviour, IEnemyControl, IDamageHandler, ITextHolder
 {
 	#region Inspector variables
 	public Material material;
@@ -272,12 +272,12 @@ class FlymanAI : MonoBehaviour, IDecalEditor, IDamageHandler, ITextHolder
 	}
 	#endregion
 	#region Interface functions
-	public void Begin()
+	public void Activate()
 	{
 		enabled = true;
 	}
 	
-	public void Apply()
+	public void Deactivate()
 	{
 		enabled = false;
 	}
@@ -323,12 +323,12 @@ class FlymanAI : MonoBehaviour, IDecalEditor, IDamageHandler, ITextHolder
 		SwitchState(FlymanState.HUNTING);
 	}
 	
-	public void Commit()
+	public void StartHunting()
 	{
 		SwitchState(FlymanState.HUNTING);
 	}
 	
-	public void Cancel()
+	public void StopHunting()
 	{
 		SwitchState(FlymanState.IDLE);
 	}

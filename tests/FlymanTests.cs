@@ -54,7 +54,7 @@ public class FlymanTests : SceneTest
 		Run(0.5f);
 		Assert.True(anim.IsPlaying("Idle"));
 		Assert.Equal(20, ai.transform.position.z);
-		ai.Commit();
+		ai.StartHunting();
 		Run(1);
 		Assert.True(anim.IsPlaying("Hunt"));
 		Assert.InRange(ai.transform.position.z, 13, 15);
@@ -77,7 +77,7 @@ public class FlymanTests : SceneTest
 		NavMeshAgent agent = ai.GetComponent<NavMeshAgent>();
 		Health health = ai.GetComponent<Health>();
 		Rigidbody bone = ai.GetComponentsInChildren<Rigidbody>()[0];
-		ai.Commit();
+		ai.StartHunting();
 		Run(0.5f);
 		health.ApplyDamage(10, Vector3.zero, Vector3.back, Vector3.back, null);
 		Assert.Same(ai.staggerClips[0], ai.GetComponent<AudioSource>().clip);
@@ -99,25 +99,25 @@ public class FlymanTests : SceneTest
 	}
 
 	[Fact]
-	public void CancelApplyBeginNoPlayerAndPauseStopAndStartIt()
+	public void StopHuntingDeactivateActivateNoPlayerAndPauseStopAndStartIt()
 	{
 		FlymanAI ai = Flyman();
 		Animation anim = ai.GetComponent<Animation>();
 		NavMeshAgent agent = ai.GetComponent<NavMeshAgent>();
-		ai.Commit();
+		ai.StartHunting();
 		Run(0.1f);
-		ai.Cancel();
+		ai.StopHunting();
 		Run(0.1f);
 		Assert.True(anim.IsPlaying("Idle"));
 		float z = ai.transform.position.z;
 		Run(0.5f);
 		Assert.Equal(z, ai.transform.position.z);
-		ai.Commit();
-		ai.Apply();
+		ai.StartHunting();
+		ai.Deactivate();
 		Player().transform.position = new Vector3(5, 0, 0);
 		Run(0.1f);
 		Near(Vector3.zero, agent.destination);
-		ai.Begin();
+		ai.Activate();
 		Run(0.1f);
 		Near(new Vector3(5, 0, 0), agent.destination);
 		Time.timeScale = 0;
