@@ -173,7 +173,7 @@ class FlymanAI : MonoBehaviour, IEnemyControl, IDamageHandler, ITextHolder
 	IEnumerator Attack()
 	{
 		SwitchState(FlymanState.CHASING);
-		RandomDirectionOverPlayer();
+		HitPlayer();
 		yield return new WaitForSeconds(1);
 		SwitchState(FlymanState.HUNTING);
 	}
@@ -182,7 +182,7 @@ class FlymanAI : MonoBehaviour, IEnemyControl, IDamageHandler, ITextHolder
 	/// Tries the directions in order and stops at the first ray that hits the player. At most one
 	/// hit of 20 damage per attack.
 	/// </summary>
-	void RandomDirectionOverPlayer()
+	void HitPlayer()
 	{
 		Vector3[] possibleDirections = {
 			transform.forward,              
@@ -193,14 +193,14 @@ class FlymanAI : MonoBehaviour, IEnemyControl, IDamageHandler, ITextHolder
 		};
 		foreach (var direction in possibleDirections)
 		{
-			if (RandomDirectionOverPlayer(direction))
+			if (TryHitPlayer(direction))
 			{
 				break;
 			}
 		}
 	}
 	
-	bool RandomDirectionOverPlayer(Vector3 direction)
+	bool TryHitPlayer(Vector3 direction)
 	{
 		var playerObject = PlayerControl.getPlayerObject();
 		if (playerObject == null)
