@@ -114,8 +114,7 @@ class FlymanAI : MonoBehaviour, IEnemyControl, IDamageHandler, ITextHolder
 				chasePlayer.SetEnabled(true);
 				break;
 		}
-		var nextState = newState;
-		switch (nextState)
+		switch (newState)
 		{
 			case FlymanState.IDLE:
 				agent.Stop();
@@ -188,8 +187,8 @@ class FlymanAI : MonoBehaviour, IEnemyControl, IDamageHandler, ITextHolder
 			transform.forward,              
 			transform.right,                
 			-transform.right,              
-			Vector3.RotateTowards(transform.forward, transform.right, (float)Mathf.PI / 4, 0), 
-			Vector3.RotateTowards(transform.forward, -transform.right, (float)Mathf.PI / 4, 0)  
+			Vector3.RotateTowards(transform.forward, transform.right, Mathf.PI / 4, 0), 
+			Vector3.RotateTowards(transform.forward, -transform.right, Mathf.PI / 4, 0)  
 		};
 		foreach (var direction in possibleDirections)
 		{
@@ -215,7 +214,7 @@ class FlymanAI : MonoBehaviour, IEnemyControl, IDamageHandler, ITextHolder
 		// the attack.
 		if (Physics.Raycast(ray: ray, hitInfo: out hit) && hit.transform == playerT)
 		{
-			playerT.gameObject.GetComponent<Health>().TakeDamage(20, transform.position + Vector3.up * 1);
+			playerT.gameObject.GetComponent<Health>().TakeDamage(20, transform.position + Vector3.up);
 			return true;
 		}
 		return false;
@@ -316,7 +315,7 @@ class FlymanAI : MonoBehaviour, IEnemyControl, IDamageHandler, ITextHolder
 		StartCoroutine(DisableEffectAndContinueState());
 	}
 	
-	System.Collections.IEnumerator DisableEffectAndContinueState()
+	IEnumerator DisableEffectAndContinueState()
 	{
 		// Waits for the first stagger clip's length. An empty staggerClips array throws here.
 		yield return new WaitForSeconds(staggerClips.First().length);
