@@ -57,14 +57,14 @@ class Health : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Despite the name, the value is taken straight off hp. At maxHealth 100, 20 removes 20 HP.
+	/// The damage is taken straight off hp. At maxHealth 100, 20 removes 20 HP.
 	/// </summary>
-	public void TakeDamage(int percentageDamageTaken, Vector3? killedSelfPosition)
+	public void TakeDamage(int damage, Vector3? killedSelfPosition)
 	{
-		ApplyDamage(percentageDamageTaken, transform.position, Vector3.zero, Vector3.zero, killedSelfPosition);
+		ApplyDamage(damage, transform.position, Vector3.zero, Vector3.zero, killedSelfPosition);
 	}
 	
-	public void ApplyDamage(int percentageDamageTaken, Vector3 atPoint, Vector3 forceDirection, Vector3 attackDirection, Vector3? killedSelfPosition)
+	public void ApplyDamage(int damage, Vector3 atPoint, Vector3 forceDirection, Vector3 attackDirection, Vector3? killedSelfPosition)
 	{
 		// Keeps Die from running twice on an object that is already dead.
 		if (CurrentHealth() <= 0)
@@ -79,9 +79,9 @@ class Health : MonoBehaviour
 		if (damageHandler != null)
 		{
 			// Passes strength as a fraction. Example: max 100, damage 20 gives 0.2.
-			damageHandler.OnHit(forceDirection.normalized, maxHealth / 100f * percentageDamageTaken / 100f);
+			damageHandler.OnHit(forceDirection.normalized, maxHealth / 100f * damage / 100f);
 		}
-		SetHealth(CurrentHealth() - percentageDamageTaken);
+		SetHealth(CurrentHealth() - damage);
 		if (CurrentHealth() <= 0)
 		{
 			Die(attackDirection, killedSelfPosition);
