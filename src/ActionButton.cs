@@ -1,10 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// In-world button that, when registered, plays sounds, recolours a target and flushes sibling
-/// IFlushable components.
+/// In-world button that, when interacted with, plays sounds, recolours a target and tells sibling
+/// IButtonListener components.
 /// </summary>
-internal sealed class ActionButton : MonoBehaviour, IObjectRegistrar
+internal sealed class ActionButton : MonoBehaviour, IInteractable
 {
     public UnityEngine.Color pressedColor = UnityEngine.Color.red;
     public UnityEngine.Color idleColor = UnityEngine.Color.green;
@@ -14,19 +14,19 @@ internal sealed class ActionButton : MonoBehaviour, IObjectRegistrar
     public GameObject targetObject;
     public UnityEngine.Audio.AudioMixerGroup outputGroup;
     private AudioSource audioSource;
-    private IFlushable[] flushables;
+    private IButtonListener[] listeners;
     private bool isPressed;
     public void Start()
     {
         this.audioSource = base.GetComponent<AudioSource>();
-        // Fetched once, so IFlushable components added later are not flushed.
-        this.flushables = base.GetComponents<IFlushable>();
+        // Fetched once, so IButtonListener components added later are not told.
+        this.listeners = base.GetComponents<IButtonListener>();
         this.SetColor(this.idleColor);
     }
     public void Update()
     {
     }
-    public void Register(UnityEngine.GameObject target)
+    public void Interact(UnityEngine.GameObject target)
     {
         // Repeat triggers are ignored until the auto release clears the flag. Without autoRelease
         // the button stays pressed for good.
@@ -39,11 +39,11 @@ internal sealed class ActionButton : MonoBehaviour, IObjectRegistrar
         this.audioSource.Play();
         AudioHelper.PlayClipAtPoint(this.clickSound, 1f, this.outputGroup, false);
         this.SetColor(this.pressedColor);
-        IFlushable[] array = this.flushables;
+        IButtonListener[] array = this.listeners;
         for (int i = 0; i < array.Length; i++)
         {
-            IFlushable flushable = array[i];
-            flushable.Flush();
+            IButtonListener listener = array[i];
+            listener.OnButtonPressed();
         }
         if (this.autoRelease)
         {

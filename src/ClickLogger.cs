@@ -1,16 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// Only writes a log line when registered or flushed. The target is ignored.
+/// Only writes a log line when interacted with or told of a button press. The target is ignored.
 /// </summary>
-internal sealed class ClickLogger : MonoBehaviour, IObjectRegistrar, IFlushable
+internal sealed class ClickLogger : MonoBehaviour, IInteractable, IButtonListener
 {
-    public void Register(UnityEngine.GameObject target)
+    public void Interact(UnityEngine.GameObject target)
     {
         UnityEngine.Debug.Log(StringLookup.cv(-2137414672));
     }
-    public void Flush()
+    public void OnButtonPressed()
     {
-        this.Register(null);
+        this.Interact(null);
     }
 }

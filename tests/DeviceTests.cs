@@ -39,7 +39,7 @@ public class DeviceTests : SceneTest
 	}
 
 	[Fact]
-	public void ButtonPlaysRecoloursAndFlushesOncePerPress()
+	public void ButtonPlaysRecoloursAndTellsItsListenersOncePerPress()
 	{
 		GameObject button = new GameObject("Button");
 		AudioSource audioSource = button.AddComponent<AudioSource>();
@@ -51,14 +51,14 @@ public class DeviceTests : SceneTest
 		action.clickSound = Clip(0.5f);
 		Host.Frame(0.02f);
 		Assert.Equal(action.idleColor, lamp.material.color);
-		string log = Log(() => action.Register(button));
+		string log = Log(() => action.Interact(button));
 		Assert.Equal(action.pressedColor, lamp.material.color);
 		Assert.Contains(StringLookup.cv(-2137414672), log);
 		Assert.Same(action.playClip, audioSource.clip);
 		Assert.True(audioSource.isPlaying);
 		Assert.Contains(Host.All<AudioSource>(), sound => sound.clip == action.clickSound && sound.isPlaying);
 		audioSource.Stop();
-		Assert.Empty(Log(() => action.Register(button)));
+		Assert.Empty(Log(() => action.Interact(button)));
 		Assert.False(audioSource.isPlaying);
 	}
 
@@ -66,7 +66,7 @@ public class DeviceTests : SceneTest
 	public void ClickLoggerLogsItsLine()
 	{
 		ClickLogger logger = new GameObject("Logger").AddComponent<ClickLogger>();
-		Assert.Equal(StringLookup.cv(-2137414672), Log(() => logger.Register(null)).Trim());
+		Assert.Equal(StringLookup.cv(-2137414672), Log(() => logger.Interact(null)).Trim());
 	}
 
 	[Fact]
