@@ -39,10 +39,8 @@ internal sealed class ActionButton : MonoBehaviour, IInteractable
         this.audioSource.Play();
         AudioHelper.PlayClipAtPoint(this.clickSound, 1f, this.outputGroup, false);
         this.SetColor(this.pressedColor);
-        IButtonListener[] array = this.listeners;
-        for (int i = 0; i < array.Length; i++)
+        foreach (IButtonListener listener in this.listeners)
         {
-            IButtonListener listener = array[i];
             listener.OnButtonPressed();
         }
         if (this.autoRelease)
