@@ -22,17 +22,16 @@ internal sealed class Oscillator
         // Sampled before phase advances, so each call uses the phase left by the previous call.
         float wave = (!this.useCosine) ? Mathf.Sin(this.phase) : Mathf.Cos(this.phase);
         this.phase += deltaTime * this.frequency;
-        float? previous = this.lastWave;
         // On the first call the previous sample is seeded with the current one, so the first
         // result equals the input.
-        if (previous == null)
+        if (this.lastWave == null)
         {
-            this.lastWave = new float?(wave);
+            this.lastWave = wave;
         }
         // Only the difference between samples is added. Over several calls the added offsets total
         // amplitude times (current wave minus first wave).
         result += (wave - this.lastWave.Value) * this.amplitude;
-        this.lastWave = new float?(wave);
+        this.lastWave = wave;
         return result;
     }
 }
