@@ -36,13 +36,13 @@ public static class GuiCoords
 	public static int FontSizeToScreen(int x)
 	{
 		CalculateIfNeeded();
-		return Mathf.CeilToInt(((float)Screen.height / (float)referenceHeight) * x);
+		return Mathf.CeilToInt(Screen.height / referenceHeight * x);
 	}
 	
 	public static float ToScreen(float x)
 	{
 		CalculateIfNeeded();
-		return ((float)Screen.height / (float)referenceHeight) * x;
+		return Screen.height / referenceHeight * x;
 	}
 	
 	/// <summary>
@@ -69,7 +69,7 @@ public static class GuiCoords
 		if (!isCalculated)
 		{
 			isCalculated = true;
-			var aspectRatio = ((float)Screen.width) / ((float)Screen.height);
+			var aspectRatio = (float)Screen.width / Screen.height;
 			// Anything narrower than 16:9 uses a 1024x768 reference, otherwise 1280x720.
 			if (aspectRatio < (16.0f / 9.0f))
 			{
