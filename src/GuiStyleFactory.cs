@@ -58,12 +58,11 @@ internal static class GuiStyleFactory
         // Truncated to int because RectOffset takes whole pixels.
         int unit = (int)GuiCoords.ToScreen(10f);
         // Copies the skin's button style, so editing it leaves the shared skin untouched.
-        UnityEngine.GUIStyle baseStyle = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.button);
-        baseStyle.font = font;
-        baseStyle.fontSize = GuiCoords.FontSizeToScreen(20);
-        baseStyle.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        baseStyle.margin = new UnityEngine.RectOffset(unit * 10, unit * 10, unit, unit);
-        UnityEngine.GUIStyle style = baseStyle;
+        UnityEngine.GUIStyle style = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.button);
+        style.font = font;
+        style.fontSize = GuiCoords.FontSizeToScreen(20);
+        style.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
+        style.margin = new UnityEngine.RectOffset(unit * 10, unit * 10, unit, unit);
         style.normal.textColor = UnityEngine.Color.white;
         // An empty RectOffset means no border, so this is a plain 2x2 block of the fill colour and
         // the border colour is unused.
@@ -80,12 +79,11 @@ internal static class GuiStyleFactory
     public static UnityEngine.GUIStyle CreateSpacedLabelStyle(UnityEngine.Font font)
     {
         int unit = (int)GuiCoords.ToScreen(4f);
-        UnityEngine.GUIStyle baseStyle = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
-        baseStyle.font = font;
-        baseStyle.fontSize = GuiCoords.FontSizeToScreen(20);
-        baseStyle.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        baseStyle.margin = new UnityEngine.RectOffset(unit, unit, unit, unit * 5);
-        UnityEngine.GUIStyle style = baseStyle;
+        UnityEngine.GUIStyle style = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
+        style.font = font;
+        style.fontSize = GuiCoords.FontSizeToScreen(20);
+        style.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
+        style.margin = new UnityEngine.RectOffset(unit, unit, unit, unit * 5);
         style.alignment = UnityEngine.TextAnchor.MiddleCenter;
         style.normal.textColor = UnityEngine.Color.white;
         return style;
@@ -97,14 +95,13 @@ internal static class GuiStyleFactory
     public static UnityEngine.GUIStyle CreateFixedWidthLabelStyle(UnityEngine.Font font)
     {
         int unit = (int)GuiCoords.ToScreen(4f);
-        UnityEngine.GUIStyle baseStyle = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
-        baseStyle.font = font;
-        baseStyle.fontSize = GuiCoords.FontSizeToScreen(15);
-        baseStyle.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        baseStyle.margin = new UnityEngine.RectOffset(unit * 5, unit * 5, unit, unit);
-        UnityEngine.GUIStyle style = baseStyle;
+        UnityEngine.GUIStyle style = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
+        style.font = font;
+        style.fontSize = GuiCoords.FontSizeToScreen(15);
+        style.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
+        style.margin = new UnityEngine.RectOffset(unit * 5, unit * 5, unit, unit);
         // Set after fontSize so the width follows the scaled font size.
-        style.fixedWidth = (float)style.fontSize * 15f;
+        style.fixedWidth = style.fontSize * 15f;
         style.alignment = UnityEngine.TextAnchor.MiddleCenter;
         style.normal.textColor = UnityEngine.Color.white;
         // Empty border, so the red border colour never shows.
@@ -117,12 +114,11 @@ internal static class GuiStyleFactory
     public static UnityEngine.GUIStyle CreatePlainLabelStyle(UnityEngine.Font font)
     {
         int unit = (int)GuiCoords.ToScreen(4f);
-        UnityEngine.GUIStyle baseStyle = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
-        baseStyle.font = font;
-        baseStyle.fontSize = GuiCoords.FontSizeToScreen(15);
-        baseStyle.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        baseStyle.margin = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        UnityEngine.GUIStyle style = baseStyle;
+        UnityEngine.GUIStyle style = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
+        style.font = font;
+        style.fontSize = GuiCoords.FontSizeToScreen(15);
+        style.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
+        style.margin = new UnityEngine.RectOffset(unit, unit, unit, unit);
         style.alignment = UnityEngine.TextAnchor.MiddleCenter;
         style.normal.textColor = UnityEngine.Color.white;
         return style;
@@ -133,12 +129,11 @@ internal static class GuiStyleFactory
     public static UnityEngine.GUIStyle CreateGrayLabelStyle(UnityEngine.Font font)
     {
         int unit = (int)GuiCoords.ToScreen(4f);
-        UnityEngine.GUIStyle baseStyle = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
-        baseStyle.font = font;
-        baseStyle.fontSize = GuiCoords.FontSizeToScreen(10);
-        baseStyle.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        baseStyle.margin = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        UnityEngine.GUIStyle style = baseStyle;
+        UnityEngine.GUIStyle style = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
+        style.font = font;
+        style.fontSize = GuiCoords.FontSizeToScreen(10);
+        style.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
+        style.margin = new UnityEngine.RectOffset(unit, unit, unit, unit);
         style.alignment = UnityEngine.TextAnchor.MiddleCenter;
         style.normal.textColor = UnityEngine.Color.gray;
         return style;
@@ -149,12 +144,11 @@ internal static class GuiStyleFactory
     public static UnityEngine.GUIStyle CreateWideButtonStyle(UnityEngine.Font font)
     {
         int unit = (int)GuiCoords.ToScreen(4f);
-        UnityEngine.GUIStyle baseStyle = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.button);
-        baseStyle.font = font;
-        baseStyle.fontSize = GuiCoords.FontSizeToScreen(15);
-        baseStyle.padding = new UnityEngine.RectOffset(unit * 3, unit * 3, unit, unit);
-        baseStyle.margin = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        UnityEngine.GUIStyle style = baseStyle;
+        UnityEngine.GUIStyle style = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.button);
+        style.font = font;
+        style.fontSize = GuiCoords.FontSizeToScreen(15);
+        style.padding = new UnityEngine.RectOffset(unit * 3, unit * 3, unit, unit);
+        style.margin = new UnityEngine.RectOffset(unit, unit, unit, unit);
         style.normal.textColor = UnityEngine.Color.white;
         style.normal.background = GuiStyleFactory.MakeBorderedTexture(2, 2, new UnityEngine.Color(0f, 0f, 0.5f), new UnityEngine.RectOffset(), UnityEngine.Color.black);
         style.hover.textColor = UnityEngine.Color.white;
@@ -169,12 +163,11 @@ internal static class GuiStyleFactory
     public static UnityEngine.GUIStyle CreateTitleLabelStyle(UnityEngine.Font font)
     {
         int unit = (int)GuiCoords.ToScreen(10f);
-        UnityEngine.GUIStyle baseStyle = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
-        baseStyle.font = font;
-        baseStyle.fontSize = GuiCoords.FontSizeToScreen(30);
-        baseStyle.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        baseStyle.margin = new UnityEngine.RectOffset(unit, unit, unit, unit * 5);
-        UnityEngine.GUIStyle style = baseStyle;
+        UnityEngine.GUIStyle style = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
+        style.font = font;
+        style.fontSize = GuiCoords.FontSizeToScreen(30);
+        style.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
+        style.margin = new UnityEngine.RectOffset(unit, unit, unit, unit * 5);
         style.alignment = UnityEngine.TextAnchor.MiddleCenter;
         style.normal.textColor = UnityEngine.Color.white;
         return style;
@@ -185,12 +178,11 @@ internal static class GuiStyleFactory
     public static UnityEngine.GUIStyle CreateDimLabelStyle(UnityEngine.Font font)
     {
         int unit = (int)GuiCoords.ToScreen(10f);
-        UnityEngine.GUIStyle baseStyle = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
-        baseStyle.font = font;
-        baseStyle.fontSize = GuiCoords.FontSizeToScreen(15);
-        baseStyle.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        baseStyle.margin = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        UnityEngine.GUIStyle style = baseStyle;
+        UnityEngine.GUIStyle style = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
+        style.font = font;
+        style.fontSize = GuiCoords.FontSizeToScreen(15);
+        style.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
+        style.margin = new UnityEngine.RectOffset(unit, unit, unit, unit);
         style.alignment = UnityEngine.TextAnchor.MiddleCenter;
         style.normal.textColor = new UnityEngine.Color(0.4f, 0.4f, 0.4f);
         return style;
@@ -201,12 +193,11 @@ internal static class GuiStyleFactory
     public static UnityEngine.GUIStyle CreateDarkLabelStyle(UnityEngine.Font font)
     {
         int unit = (int)GuiCoords.ToScreen(10f);
-        UnityEngine.GUIStyle baseStyle = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
-        baseStyle.font = font;
-        baseStyle.fontSize = GuiCoords.FontSizeToScreen(30);
-        baseStyle.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        baseStyle.margin = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        UnityEngine.GUIStyle style = baseStyle;
+        UnityEngine.GUIStyle style = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
+        style.font = font;
+        style.fontSize = GuiCoords.FontSizeToScreen(30);
+        style.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
+        style.margin = new UnityEngine.RectOffset(unit, unit, unit, unit);
         style.alignment = UnityEngine.TextAnchor.MiddleCenter;
         style.normal.textColor = new UnityEngine.Color(0.2f, 0.2f, 0.2f);
         return style;
@@ -217,12 +208,11 @@ internal static class GuiStyleFactory
     public static UnityEngine.GUIStyle CreateCaptionLabelStyle(UnityEngine.Font font)
     {
         int unit = (int)GuiCoords.ToScreen(4f);
-        UnityEngine.GUIStyle baseStyle = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
-        baseStyle.font = font;
-        baseStyle.fontSize = GuiCoords.FontSizeToScreen(7);
-        baseStyle.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
-        baseStyle.margin = new UnityEngine.RectOffset(unit * 30, unit * 30, unit, unit);
-        UnityEngine.GUIStyle style = baseStyle;
+        UnityEngine.GUIStyle style = new UnityEngine.GUIStyle(UnityEngine.GUI.skin.label);
+        style.font = font;
+        style.fontSize = GuiCoords.FontSizeToScreen(7);
+        style.padding = new UnityEngine.RectOffset(unit, unit, unit, unit);
+        style.margin = new UnityEngine.RectOffset(unit * 30, unit * 30, unit, unit);
         style.alignment = UnityEngine.TextAnchor.MiddleCenter;
         style.normal.textColor = new UnityEngine.Color(0.4f, 0.4f, 0.4f);
         return style;
