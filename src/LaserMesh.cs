@@ -39,14 +39,14 @@ public class LaserMesh : MonoBehaviour
 	
 	private void Blink()
 	{
-		int moveFromVisibleToVisibleIndex = -1;
+		int moveFromVisibleToHiddenIndex = -1;
 		// Both lists need more than one entry, so the last visible line is never hidden. A line
 		// hidden in this call can be shown again straight away.
 		if (visibleLines.Count > 1)
 		{
-			moveFromVisibleToVisibleIndex = Random.Range(0, visibleLines.Count);
-			LineRenderer lineTemp = visibleLines[moveFromVisibleToVisibleIndex];
-			visibleLines.RemoveAt(moveFromVisibleToVisibleIndex);
+			moveFromVisibleToHiddenIndex = Random.Range(0, visibleLines.Count);
+			LineRenderer lineTemp = visibleLines[moveFromVisibleToHiddenIndex];
+			visibleLines.RemoveAt(moveFromVisibleToHiddenIndex);
 			lineTemp.enabled = false;
 			hiddenLines.Add(lineTemp);
 		}
