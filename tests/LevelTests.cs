@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The level's jobs: the start, checkpoints, ambient sound, pickups and lava.
+/// The level: the start, checkpoints, ambient sound, pickups and lava.
 /// </summary>
 public class LevelTests : SceneTest
 {
